@@ -98,8 +98,8 @@ public class InGameUIScript : MonoBehaviour
         }
 
         // The rating countdown runs only while tickss is below 3. oks sets it to 4 to stop the
-        // countdown for good. Once below zero, showratings runs every frame until cancels resets
-        // the countdown.
+        // countdown for good. Once below zero, showratings runs every frame until cancels or oks
+        // resets the countdown.
         if (ratinglefts >= 0 && PlayerPrefs.GetInt("tickss") < 3)
         {
             ratinglefts -= Time.deltaTime;
@@ -200,6 +200,7 @@ public class InGameUIScript : MonoBehaviour
     {
         Time.timeScale = 1;
         PlayerPrefs.SetInt("tickss", 4);
+        ratinglefts = 300;
         Application.OpenURL("https://play.google.com/store/apps/details?id=com.altaren.goatsimsanandreas");
         ratingss.SetActive(false);
     }
