@@ -115,6 +115,7 @@ static class Program
         var panels = new[] { h.canva, h.paused, h.loadings, h.ratingss, h.gameend }.Where(p => p.activeSelf).Select(p => p.name).ToList();
         if (h.controls[0].activeSelf) panels.Add("controls");
         string rope = r.pullnear ? "reeling" : r.cancelpull ? "holding" : r.gb.GetComponent<LineRenderer>().enabled ? "out" : "off";
-        return s + $" life={Scenes.player.life} panels={string.Join(",", panels)} rope={rope}" + (r.pulledObject != null ? " pulled=" + r.pulledObject.name : "");
+        return s + $" life={Scenes.player.life} panels={string.Join(",", panels)} rope={rope}" + (r.pulledObject != null ? " pulled=" + r.pulledObject.name : "")
+            + $" police cars={GameObject.FindGameObjectsWithTag("policeai").Length} pedestrians={GameObject.FindGameObjectsWithTag("Human").Length}";
     }
 }

@@ -150,8 +150,8 @@ public static class Scenes
         Vehicle("yard yellow bike", "yellow", At(120, 3, yard), 0, 0, true);
         Vehicle("yard red bike", "red", At(180, 3, yard), 0, 0, true);
         Vehicle("yard black bike", "black", At(240, 3, yard), 0, 0, true);
-        Person("yard officer", "police", At(300, 2, yard)).AddComponent<policeshootscript>();
-        Person("yard pedestrian", "Human", At(340, 2, yard));
+        Person("yard officer", "police", At(290, 2, yard)).AddComponent<policeshootscript>();
+        Person("yard pedestrian", "Human", At(330, 2, yard));
     }
 
     static GameObject AdPrefab()

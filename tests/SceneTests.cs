@@ -107,6 +107,7 @@ public class SceneTests
     public void AdBreakComesEverySixtySecondsAndClosingRestartsTheCount()
     {
         Frames.Load("Gameplay");
+        GameObject.Find("enemy").SetActive(false);
         Frames.Seconds(59.9f);
         Assert.False(hud.loadings.activeSelf);
         Frames.Seconds(0.12f);
