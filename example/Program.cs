@@ -47,6 +47,7 @@ static class Program
             case "turn": Scenes.player.transform.rotation = Quaternion.Euler(0, float.Parse(w[1]), 0); Run(1); break;
             case "go": Scenes.player.transform.position = new Vector3(float.Parse(w[1]), 1, float.Parse(w[2])); Run(1); break;
             case "axis": Host.Axis("Horizontal", float.Parse(w[1])); Host.Axis("Vertical", float.Parse(w[2])); Run(1); break;
+            case "show": Show(string.Join(" ", w.Skip(1))); break;
             case "ad": Advertisement.result = Enum.Parse<ShowResult>(w[1]); break;
             case "drag":
                 Host.Mouse(true, new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0));
@@ -92,6 +93,21 @@ static class Program
         Run(1);
     }
 
+    /// <summary>Prints where an active object is, its parent and its animation.</summary>
+    static void Show(string name)
+    {
+        GameObject g = GameObject.Find(name);
+        if (g == null)
+        {
+            Console.WriteLine(name + ": none");
+            return;
+        }
+        Transform t = g.transform;
+        Animator animator = g.GetComponent<Animator>();
+        string state = animator == null ? "" : new[] { "HumanoidWalk", "HumanoidRun", "attack", "react", "death" }.FirstOrDefault(n => animator.GetCurrentAnimatorStateInfo(0).IsName(n));
+        Console.WriteLine($"{name}: position={t.position} local={t.localPosition} rotation={t.eulerAngles} parent={(t.parent == null ? "none" : t.parent.name)} distance={Vector3.Distance(t.position, Scenes.player.transform.position):0.00}" + (state != null && state != "" ? " playing=" + state : ""));
+    }
+
     /// <summary>Prints the log lines, a run of the same line once with its count.</summary>
     static void Flush()
     {
@@ -115,7 +131,7 @@ static class Program
         var panels = new[] { h.canva, h.paused, h.loadings, h.ratingss, h.gameend }.Where(p => p.activeSelf).Select(p => p.name).ToList();
         if (h.controls[0].activeSelf) panels.Add("controls");
         string rope = r.pullnear ? "reeling" : r.cancelpull ? "holding" : r.gb.GetComponent<LineRenderer>().enabled ? "out" : "off";
-        return s + $" life={Scenes.player.life} panels={string.Join(",", panels)} rope={rope}" + (r.pulledObject != null ? " pulled=" + r.pulledObject.name : "")
+        return s + $" life={Scenes.player.life} camera={Scenes.player.cameraBehaviour.maxDistance} panels={string.Join(",", panels)} rope={rope}" + (r.pulledObject != null ? " pulled=" + r.pulledObject.name : "")
             + $" police cars={GameObject.FindGameObjectsWithTag("policeai").Length} pedestrians={GameObject.FindGameObjectsWithTag("Human").Length}";
     }
 }
