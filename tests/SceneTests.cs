@@ -125,8 +125,10 @@ public class SceneTests
         Assert.False(hud.loadings.activeSelf);
 
         Time.timeScale = 0;
+        hud.loadings.SetActive(true);
         hud.instloading();
         Assert.Equal(1, Time.timeScale);
+        Assert.False(hud.loadings.activeSelf);
         Frames.Seconds(0.2f);
         Assert.Equal(2, Frames.Logged("Players get coins"));
     }
