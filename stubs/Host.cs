@@ -30,8 +30,7 @@ namespace UnityEngine
         /// <summary>Destroys the current scene (OnDestroy) and builds the named one.</summary>
         public static void Load(string name)
         {
-            foreach (GameObject g in world.Where(g => g.transform.parent == null).ToList()) Remove(g);
-            world.Clear();
+            RemoveAll();
             destroys.Clear();
             touching.Clear();
             if (!scenes.TryGetValue(name, out Action build))
@@ -112,6 +111,11 @@ namespace UnityEngine
         public static void Quit()
         {
             Send("OnApplicationQuit");
+            RemoveAll();
+        }
+
+        static void RemoveAll()
+        {
             foreach (GameObject g in world.Where(g => g.transform.parent == null).ToList()) Remove(g);
             world.Clear();
         }
@@ -124,7 +128,7 @@ namespace UnityEngine
 
         static void Send(string message, GameObject target = null, object argument = null)
         {
-            foreach (MonoBehaviour m in target == null ? Behaviours().ToList() : target.components.OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour m in target == null ? Behaviours() : target.components.OfType<MonoBehaviour>().ToList())
                 if (m.started && Live(m)) Call(m, message, argument);
         }
 
@@ -169,13 +173,13 @@ namespace UnityEngine
         static Vector3 Min(Collider c) => c.transform.position - c.size / 2;
         static Vector3 Max(Collider c) => c.transform.position + c.size / 2;
 
-        internal static IEnumerable<Collider> Colliders() =>
+        internal static List<Collider> Colliders() =>
             Active().SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
 
         // Trigger messages on the first step of an overlap and every step after; collisions once.
         static void PhysicsStep()
         {
-            var colliders = Colliders().ToList();
+            var colliders = Colliders();
             var overlaps = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
