@@ -5,13 +5,6 @@ public class CrimeTests
 {
     ropethrowscript rope => Scenes.rope;
 
-    static void Throw(string name, float yaw, float distance)
-    {
-        GameObject.Find(name).transform.position = new Vector3(0, 1, 0) + Quaternion.Euler(0, yaw, 0) * Vector3.forward * distance;
-        Scenes.player.transform.rotation = Quaternion.Euler(0, yaw, 0);
-        Frames.Press(KeyCode.K);
-    }
-
     static float Tilt(GameObject g) => System.MathF.Acos(System.Math.Clamp(Vector3.Dot(g.transform.up, Vector3.up), -1f, 1f)) * Mathf.Rad2Deg;
 
     [Fact]
@@ -41,9 +34,9 @@ public class CrimeTests
     public void HeldRagdollsAreRemovedOneHundredFiftySecondsAfterTheCall()
     {
         Frames.Load("Gameplay");
-        Throw("officer", 100, 7);
+        Frames.Throw("officer", 100, 7);
         Frames.Press(KeyCode.Alpha1);
-        Throw("walker 1", 0, 11);
+        Frames.Throw("walker 1", 0, 11);
         GameObject human = rope.ragdollobject, police = rope.policeragdollobject;
         rope.destroyHuman();
         rope.destroyPolice();
@@ -68,7 +61,7 @@ public class CrimeTests
         Assert.InRange(Tilt(officer), 20 - 1, 20 + 1);
 
         Scenes.player.transform.position = new Vector3(0, 1, 0);
-        Throw("car", 120, 9);
+        Frames.Throw("car", 120, 9);
         GameObject car = GameObject.Find("car");
         foreach (var (apply, degrees, lockSeconds) in new (System.Action, float, float)[] { (rope.rotationApplyNear, 5, 0.3f), (rope.rotationApplyNearState, 40, 0.5f) })
         {

@@ -44,4 +44,19 @@ static class Frames
     }
 
     public static int Logged(string line) => Host.log.Count(l => l == line);
+
+    /// <summary>Puts the named object at distance along yaw from the player and faces the player to it.</summary>
+    public static GameObject Place(string name, float yaw, float distance)
+    {
+        GameObject target = GameObject.Find(name);
+        target.transform.position = Scenes.player.transform.position + Quaternion.Euler(0, yaw, 0) * Vector3.forward * distance;
+        Scenes.player.transform.rotation = Quaternion.Euler(0, yaw, 0);
+        return target;
+    }
+
+    public static void Throw(string name, float yaw, float distance)
+    {
+        Place(name, yaw, distance);
+        Press(KeyCode.K);
+    }
 }

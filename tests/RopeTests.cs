@@ -6,20 +6,6 @@ public class RopeTests
     ropethrowscript rope => Scenes.rope;
     LineRenderer line => rope.gb.GetComponent<LineRenderer>();
 
-    static GameObject Place(string name, float yaw, float distance)
-    {
-        GameObject target = GameObject.Find(name);
-        target.transform.position = Scenes.player.transform.position + Quaternion.Euler(0, yaw, 0) * Vector3.forward * distance;
-        Scenes.player.transform.rotation = Quaternion.Euler(0, yaw, 0);
-        return target;
-    }
-
-    static void Throw(string name, float yaw, float distance)
-    {
-        Place(name, yaw, distance);
-        Frames.Press(KeyCode.K);
-    }
-
     [Theory]
     [InlineData("walker 1", 0f, 30f, 12f, 10, true)]
     [InlineData("enemy", 180f, 30f, 12f, 10, true)]
@@ -39,18 +25,18 @@ public class RopeTests
     public void RopeReachesCatchesAndPaysByTag(string name, float yaw, float range, float catchDistance, int coins, bool kill)
     {
         Frames.Load("Gameplay");
-        Throw(name, yaw, range + 1.5f);
+        Frames.Throw(name, yaw, range + 1.5f);
         Assert.False(rope.pullnear || rope.cancelpull || line.enabled);
 
         if (catchDistance < range)
         {
-            Throw(name, yaw, catchDistance + 1.5f);
+            Frames.Throw(name, yaw, catchDistance + 1.5f);
             Assert.True(rope.pullnear && line.enabled);
             Frames.Press(KeyCode.Alpha1);
         }
         Assert.Equal(0, PlayerPrefs.GetInt("GameCoins"));
 
-        GameObject target = Place(name, yaw, System.MathF.Min(catchDistance, range) - 0.3f);
+        GameObject target = Frames.Place(name, yaw, System.MathF.Min(catchDistance, range) - 0.3f);
         Frames.Press(KeyCode.K);
         Assert.True(rope.cancelpull && !rope.pullnear);
         Assert.Equal(coins, PlayerPrefs.GetInt("GameCoins"));
@@ -67,7 +53,7 @@ public class RopeTests
     public void ReeledPersonBecomesARagdollThatTrailsThePlayerUntilReleased()
     {
         Frames.Load("Gameplay");
-        GameObject walker = Place("walker 1", 0, 20);
+        GameObject walker = Frames.Place("walker 1", 0, 20);
         Frames.Press(KeyCode.K);
         Assert.True(walker.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled == false);
         Assert.False(walker.GetComponent<ThirdPersonCharacter>().enabled);
@@ -98,7 +84,7 @@ public class RopeTests
         GameObject car = GameObject.Find("moving car");
         car.GetComponent<AIVehicle>().enabled = false;
         car.GetComponent<VehicleControl>().enabled = false;
-        Throw("moving car", 300, 30);
+        Frames.Throw("moving car", 300, 30);
         Frames.Run(200);
         Assert.Equal(0, car.GetComponent<AIVehicle>().forwardSpeed);
         Assert.False(car.GetComponent<CarComponents>().driving);
@@ -113,7 +99,7 @@ public class RopeTests
 
         GameObject bike = GameObject.Find("yellow bike");
         bike.GetComponent<BikeControl>().enabled = false;
-        Throw("yellow bike", 200, 20);
+        Frames.Throw("yellow bike", 200, 20);
         Frames.Run(1);
         Assert.True(bike.GetComponent<AIVehicle>().pull);
         Assert.False(bike.GetComponent<BikeComponents>().driving);
@@ -123,7 +109,7 @@ public class RopeTests
         Assert.True(bike.GetComponent<BikeControl>().enabled);
 
         GameObject parked = GameObject.Find("parked car");
-        Throw("parked car", 140, 25);
+        Frames.Throw("parked car", 140, 25);
         Frames.Run(300);
         Assert.InRange(Vector3.Distance(parked.transform.position, rope.gb.transform.position), 5.5f, 6.5f);
         Assert.Equal(1.8f, Scenes.player.cameraBehaviour.maxDistance);
