@@ -28,7 +28,7 @@ static class Program
             if (words.Length == 0) continue;
             if (words[0] == "quit") break;
             try { Command(words); }
-            catch (FormatException) { Console.WriteLine("? " + line); }
+            catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is NullReferenceException) { Console.WriteLine("? " + line); }
             Flush();
             output.WriteLine(Status());
         }
@@ -68,14 +68,15 @@ static class Program
         Host.Key(key, false);
     }
 
-    /// <summary>Steps frames; a newly loaded scene also gets its first frame before the next input.</summary>
+    /// <summary>Steps frames; a newly loaded scene, or a reloaded Gameplay (a new HUD), also gets its first frame before the next input.</summary>
     static void Run(int frames)
     {
         for (int i = 0; i < frames; i++)
         {
             string scene = Host.scene;
+            InGameUIScript hud = Scenes.hud;
             Host.Step(Frame);
-            if (Host.scene != scene) Host.Step(Frame);
+            if (Host.scene != scene || !ReferenceEquals(Scenes.hud, hud)) Host.Step(Frame);
         }
     }
 
@@ -89,7 +90,8 @@ static class Program
             Console.WriteLine("? " + name);
             return;
         }
-        target.GetType().GetMethod(name, Type.EmptyTypes).Invoke(target, null);
+        try { target.GetType().GetMethod(name, Type.EmptyTypes).Invoke(target, null); }
+        catch (TargetInvocationException e) { Debug.LogError($"{e.InnerException.GetType().Name}: {e.InnerException.Message} in {target.GetType().Name}.{name}"); }
         Run(1);
     }
 
@@ -132,6 +134,7 @@ static class Program
         if (h.controls[0].activeSelf) panels.Add("controls");
         string rope = r.pullnear ? "reeling" : r.cancelpull ? "holding" : r.gb.GetComponent<LineRenderer>().enabled ? "out" : "off";
         return s + $" life={Scenes.player.life} camera={Scenes.player.cameraBehaviour.maxDistance} panels={string.Join(",", panels)} rope={rope}" + (r.pulledObject != null ? " pulled=" + r.pulledObject.name : "")
-            + $" police cars={GameObject.FindGameObjectsWithTag("policeai").Length} pedestrians={GameObject.FindGameObjectsWithTag("Human").Length}";
+            + $" police cars={GameObject.FindGameObjectsWithTag("policeai").Length} pedestrians={GameObject.FindGameObjectsWithTag("Human").Length}"
+            + $" health={h.healthbar.fillAmount:0.##} star={h.crimeStar.fillAmount:0.##} label={h.coinText.text} icon={h.UIgoats.FirstOrDefault(g => g.activeSelf)?.name} gui={string.Join(" | ", Host.labels.Select(l => l.text))}";
     }
 }
