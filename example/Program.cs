@@ -90,8 +90,7 @@ static class Program
             Console.WriteLine("? " + name);
             return;
         }
-        try { target.GetType().GetMethod(name, Type.EmptyTypes).Invoke(target, null); }
-        catch (TargetInvocationException e) { Debug.LogError($"{e.InnerException.GetType().Name}: {e.InnerException.Message} in {target.GetType().Name}.{name}"); }
+        Host.Call(target, name);
         Run(1);
     }
 

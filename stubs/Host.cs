@@ -143,8 +143,8 @@ namespace UnityEngine
             return method;
         }
 
-        // A script's exception is logged and the frame goes on, as in Unity.
-        static void Call(MonoBehaviour m, string name, object argument = null)
+        /// <summary>Calls a script's method by name; its exception is logged and play goes on, as in Unity.</summary>
+        public static void Call(MonoBehaviour m, string name, object argument = null)
         {
             MethodInfo method = Find(m.GetType(), name);
             if (method == null) return;
