@@ -123,7 +123,8 @@ public class InGameUIScript : MonoBehaviour
         {
             lifedead = true;
             Instantiate(adss);
-            // Session coins are banked into totalCoins here, and again in Restart and Home.
+            // Session coins are banked into totalCoins here, so Restart and Home bank them only
+            // while the player lives.
             PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + PlayerPrefs.GetInt("GameCoins"));
             jet.SetActive(false);
             // The game-over panel appears 1.1 seconds after the death animation starts.
@@ -169,13 +170,15 @@ public class InGameUIScript : MonoBehaviour
     public void Restart()
     {
         Time.timeScale = 1;
-        PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + PlayerPrefs.GetInt("GameCoins"));
+        if (!lifedead)
+            PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + PlayerPrefs.GetInt("GameCoins"));
         Application.LoadLevel("Gameplay");
     }
     public void Home()
     {
         Time.timeScale = 1;
-        PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + PlayerPrefs.GetInt("GameCoins"));
+        if (!lifedead)
+            PlayerPrefs.SetInt("totalCoins", PlayerPrefs.GetInt("totalCoins") + PlayerPrefs.GetInt("GameCoins"));
         Application.LoadLevel("MainMenu");
     }
     /// <summary>

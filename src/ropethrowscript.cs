@@ -782,13 +782,13 @@ public class ropethrowscript : MonoBehaviour {
 			if (centerHit.transform.tag == "Vehicle") {
 
 				// Gravity on the caught body follows the player's fly state: off while flynow or
-				// flyend is set, so the body hangs on the rope instead of falling.
+				// flyend is set, so the body hangs on the rope instead of falling, and on again after.
 				if (!pbb.flynow && !pbb.flyend) {
 					pbb.GetComponent<CameraBehaviour> ().maxDistance = 5f;
 
 
 				}
-				else if (pbb.flynow || pbb.flyend) {
+				if (pbb.flynow || pbb.flyend) {
 					Component[] childs =  centerHit.transform.GetComponentsInChildren(typeof(Rigidbody));
 					foreach (Rigidbody child in childs)
 
@@ -1685,7 +1685,7 @@ public class ropethrowscript : MonoBehaviour {
 			}
 
 			// These are scheduled on every frame the block runs. The first one to fire, after 2 s,
-			// clears objecthit and re-arms both gates.
+			// clears objecthit, re-arms both gates and cancels the rest.
 			Invoke ("stopObjecthit", 2f);
 			Invoke ("stopPoliceObjecthit", 2f);
 
@@ -1837,7 +1837,7 @@ public class ropethrowscript : MonoBehaviour {
 
 	/// <summary>
 	/// Casts the rope. Each ray gets a random spread, and ray i scales its spread by i. The target
-	/// within range gets the line drawn and pullnear set.
+	/// within range gets the line drawn and pullnear set, and no later ray is cast.
 	/// </summary>
 	public void RayShoot()
 	{
@@ -1846,7 +1846,7 @@ public class ropethrowscript : MonoBehaviour {
 
 
 
-		for (int i = 0; i < rayscount; i++)
+		for (int i = 0; i < rayscount && !pullnear; i++)
 		{
 			_recoil = Random.insideUnitSphere * currentRecoilrope;
 			if (i > 0)
@@ -2157,11 +2157,12 @@ public class ropethrowscript : MonoBehaviour {
 
 	}
 	/// <summary>
-	/// Clears the melee state and re-arms the civilian ragdoll gate. pulledObject is forgotten 1 s
-	/// later.
+	/// Clears the melee state, cancels the resets still queued and re-arms the civilian ragdoll
+	/// gate. pulledObject is forgotten 1 s later.
 	/// </summary>
 	public void stopObjecthit()
 	{
+		CancelInvoke ("stopObjecthit");
 		objecthit = false;
 		ragdollcreated = true;
 		Invoke ("destoryobject", 1f);
@@ -2173,6 +2174,7 @@ public class ropethrowscript : MonoBehaviour {
 	/// </summary>
 	public void stopPoliceObjecthit()
 	{
+		CancelInvoke ("stopPoliceObjecthit");
 		objecthit = false;
 		policeragdollcreated = true;
 		Invoke ("destoryobject", 1f);

@@ -84,8 +84,7 @@ namespace UnityEngine
             var due = Behaviours().SelectMany(m => m.invokes.Where(i => i.due <= now + 1e-5).Select(i => (m, i))).OrderBy(x => x.i.due).ToList();
             foreach (var (m, i) in due)
             {
-                m.invokes.Remove(i);
-                if (m != null)
+                if (m.invokes.Remove(i) && m != null)
                 {
                     if (Find(m.GetType(), i.method) == null) Debug.LogError($"Trying to Invoke method: {m.GetType().Name}.{i.method} couldn't be called.");
                     else Call(m, i.method);

@@ -92,6 +92,7 @@ namespace UnityEngine
         internal List<(double due, string method)> invokes = new List<(double, string)>();
 
         public void Invoke(string methodName, float time) => invokes.Add((Host.now + time, methodName));
+        public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.method == methodName);
         public static void print(object message) => Debug.Log(message);
 
         internal override Component CloneFor(GameObject g)

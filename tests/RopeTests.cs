@@ -113,5 +113,32 @@ public class RopeTests
         Frames.Run(300);
         Assert.InRange(Vector3.Distance(parked.transform.position, rope.gb.transform.position), 5.5f, 6.5f);
         Assert.Equal(1.8f, Scenes.player.cameraBehaviour.maxDistance);
+        Frames.Press(KeyCode.Alpha1);
+
+        // A held car hangs without gravity while the player flies, and falls again after.
+        Rigidbody body = GameObject.Find("car").GetComponent<Rigidbody>();
+        Frames.Throw("car", 120, 8);
+        Scenes.player.flynow = true;
+        Frames.Run(1);
+        Assert.False(body.useGravity);
+        Scenes.player.flynow = false;
+        Frames.Run(1);
+        Assert.True(body.useGravity);
+    }
+
+    [Fact]
+    public void ASpreadRayThatMissesKeepsTheTargetThatAnEarlierRayRoped()
+    {
+        Frames.Load("Gameplay");
+        rope.rayscount = 2;
+        for (int i = 0; i < 200; i++)
+        {
+            GameObject car = Frames.Place("car", 120, 20);
+            rope.currentRecoilrope = 0.05f;
+            Frames.Press(KeyCode.K);
+            Assert.DoesNotContain(Host.log, l => l.StartsWith("Error"));
+            Assert.Equal(rope.pullnear, line.enabled);
+            Frames.Press(KeyCode.Alpha1);
+        }
     }
 }

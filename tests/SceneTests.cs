@@ -185,5 +185,9 @@ public class SceneTests
         Assert.False(hud.gameend.activeSelf);
         Assert.True(Scenes.player.playerAnimator.enabled);
         Assert.True(hud.anim == null);
+
+        hud.Home();
+        Frames.Run(1);
+        Assert.Equal(7, PlayerPrefs.GetInt("totalCoins"));
     }
 }
