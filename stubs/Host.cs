@@ -33,6 +33,7 @@ namespace UnityEngine
             RemoveAll();
             destroys.Clear();
             touching.Clear();
+            pendingScene = null;
             if (!scenes.TryGetValue(name, out Action build))
             {
                 Debug.LogError($"Scene '{name}' couldn't be loaded because it has not been added to the build settings");

@@ -187,7 +187,6 @@ public class SceneTests
         Assert.True(hud.anim == null);
 
         hud.Home();
-        Frames.Run(1);
         Assert.Equal(7, PlayerPrefs.GetInt("totalCoins"));
     }
 }
