@@ -39,7 +39,7 @@ public class ropethrowscript : MonoBehaviour {
 	public GameObject gb;
 	public GameObject neck;
 	public int length;
-	private float jrlt;
+	private float throwDistance;
 	public bool nowtravel;
 	public bool lookonce;
 	public bool pullnear;
@@ -1851,12 +1851,11 @@ public class ropethrowscript : MonoBehaviour {
 			_recoil = Random.insideUnitSphere * currentRecoilrope;
 			if (i > 0)
 				_recoil *= i;
-			// Raycast returns true when something is hit, so the branch below runs only on a hit.
-			bool missed = Physics.Raycast(pbb.cam.position, pbb.cam.forward +
+			bool rayHit = Physics.Raycast(pbb.cam.position, pbb.cam.forward +
 				_recoil, out centerHit);
 
 
-			if (missed) {
+			if (rayHit) {
 
 
 				// A second line check runs from the rope origin to just past the hit point. If it
@@ -1873,33 +1872,31 @@ public class ropethrowscript : MonoBehaviour {
 
 				} 
 
-				// jrlt is the throw distance. People need less than 30 units and moving vehicles
-				// less than 50.
-				jrlt = Vector3.Distance (transform.position, centerHit.point);
+				// People need a throw distance of less than 30 units and moving vehicles less than 50.
+				throwDistance = Vector3.Distance (transform.position, centerHit.point);
 
 				if (centerHit.transform.tag == "Human") {
 				
 	
-					{if (jrlt < 30) {
-							// Navigation and the character controller are turned off so the person
-							// can be reeled. Tags "2", "5" and "girl" skip this step.
-							centerHit.transform.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
-							centerHit.transform.GetComponent<ThirdPersonCharacter> ().enabled = false;
+					if (throwDistance < 30) {
+						// Navigation and the character controller are turned off so the person
+						// can be reeled. Tags "2", "5" and "girl" skip this step.
+						centerHit.transform.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
+						centerHit.transform.GetComponent<ThirdPersonCharacter> ().enabled = false;
 
-							gb.GetComponent<LineRenderer> ().enabled = true;
-							gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
-							gb.GetComponent<LineRenderer> ().SetPosition (1, tgpos);
+						gb.GetComponent<LineRenderer> ().enabled = true;
+						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
+						gb.GetComponent<LineRenderer> ().SetPosition (1, tgpos);
 					
-							pullnear = true; 
-						} else {
-							pullnear = false;
-						}
+						pullnear = true; 
+					} else {
+						pullnear = false;
 					}
 				}
 		
 
 				else if (centerHit.transform.tag == "1") {
-					if (jrlt < 30) {
+					if (throwDistance < 30) {
 					
 						centerHit.transform.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
 						centerHit.transform.GetComponent<ThirdPersonCharacter>().enabled=false;
@@ -1916,7 +1913,7 @@ public class ropethrowscript : MonoBehaviour {
 					}
 				}
 				else if (centerHit.transform.tag == "2") {
-					if (jrlt < 30) {
+					if (throwDistance < 30) {
 
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
@@ -1935,7 +1932,7 @@ public class ropethrowscript : MonoBehaviour {
 				}
 
 				else if (centerHit.transform.tag == "3") {
-					if (jrlt < 30) {
+					if (throwDistance < 30) {
 						
 						centerHit.transform.GetComponent<UnityEngine.AI.NavMeshAgent> ().enabled = false;
 						centerHit.transform.GetComponent<ThirdPersonCharacter>().enabled=false;
@@ -1956,7 +1953,7 @@ public class ropethrowscript : MonoBehaviour {
 					}
 				}
 				else if (centerHit.transform.tag == "4") {
-					if (jrlt < 30) {
+					if (throwDistance < 30) {
 						
 						centerHit.transform.GetComponent<UnityEngine.AI.NavMeshAgent> ().enabled = false;
 						centerHit.transform.GetComponent<ThirdPersonCharacter>().enabled=false;
@@ -1977,7 +1974,7 @@ public class ropethrowscript : MonoBehaviour {
 					}
 				}
 				else if (centerHit.transform.tag == "5") {
-					if (jrlt < 30) {
+					if (throwDistance < 30) {
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
 						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
@@ -1996,7 +1993,7 @@ public class ropethrowscript : MonoBehaviour {
 				}
 
 				else if (centerHit.transform.tag == "girl") {
-					if (jrlt < 30) {
+					if (throwDistance < 30) {
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
 						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
@@ -2011,7 +2008,7 @@ public class ropethrowscript : MonoBehaviour {
 					}
 				}
 				else if (centerHit.transform.tag == "police") {
-					if (jrlt < 30) {
+					if (throwDistance < 30) {
 						
 						centerHit.transform.GetComponent<UnityEngine.AI.NavMeshAgent>().enabled = false;
 						centerHit.transform.GetComponent<ThirdPersonCharacter>().enabled = false;
@@ -2029,7 +2026,7 @@ public class ropethrowscript : MonoBehaviour {
 					}
 				}
 				else if (centerHit.transform.tag == "Vehicle") {
-					if (jrlt < 30) {
+					if (throwDistance < 30) {
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
 						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
@@ -2047,7 +2044,7 @@ public class ropethrowscript : MonoBehaviour {
 					}
 				}
 				else if (centerHit.transform.tag == "StationaryVehicle") {
-					if (jrlt < 30) {
+					if (throwDistance < 30) {
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
 						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
@@ -2067,7 +2064,7 @@ public class ropethrowscript : MonoBehaviour {
 				}
 
 				else if (centerHit.transform.tag == "MovingVehicle") {
-					if (jrlt < 50) {
+					if (throwDistance < 50) {
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
 						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
@@ -2086,7 +2083,7 @@ public class ropethrowscript : MonoBehaviour {
 				}
 
 				else if (centerHit.transform.tag == "policeai") {
-					if (jrlt < 50) {
+					if (throwDistance < 50) {
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
 						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
@@ -2101,7 +2098,7 @@ public class ropethrowscript : MonoBehaviour {
 				}
 
 				else if (centerHit.transform.tag == "yellow") {
-					if (jrlt < 50) {
+					if (throwDistance < 50) {
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
 						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
@@ -2115,7 +2112,7 @@ public class ropethrowscript : MonoBehaviour {
 					}
 				}
 				else if (centerHit.transform.tag == "red") {
-					if (jrlt < 50) {
+					if (throwDistance < 50) {
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
 						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
@@ -2129,7 +2126,7 @@ public class ropethrowscript : MonoBehaviour {
 					}
 				}
 				else if (centerHit.transform.tag == "black") {
-					if (jrlt < 50) {
+					if (throwDistance < 50) {
 
 						gb.GetComponent<LineRenderer> ().enabled = true;
 						gb.GetComponent<LineRenderer> ().SetPosition (0, gb.transform.position);
