@@ -1652,12 +1652,12 @@ public class ropethrowscript : MonoBehaviour {
 						hitObject = Instantiate (ragdoll [5].gameObject, new Vector3 (pulledObject.transform.position.x, pulledObject.transform.position.y + 1f, pulledObject.transform.position.z), pulledObject.transform.rotation);
 						// This bone path must match prefab 5. A 1000-unit forward force throws the
 						// body.
-						GameObject secondobject = hitObject.transform.GetChild (2).GetChild(0).gameObject;
+						GameObject bone = hitObject.transform.GetChild (2).GetChild(0).gameObject;
 						Call_Fun ();
 						PlayerPrefs.SetInt ("GameCoins", PlayerPrefs.GetInt ("GameCoins") + 15);
 						Destroy (pulledObject);
 
-						secondobject.GetComponent<Rigidbody>().AddForce(secondobject.transform.forward*1000);
+						bone.GetComponent<Rigidbody>().AddForce(bone.transform.forward*1000);
 
 					}
 				}
@@ -2313,31 +2313,31 @@ public class ropethrowscript : MonoBehaviour {
 
 		// This writes the key with SetInt, while the rest of the file reads it with GetFloat.
 		PlayerPrefs.SetInt ("crimeRate", 0);
-		GameObject[] pol = GameObject.FindGameObjectsWithTag ("policeai");
-		for (int i = 0; i < pol.Length; i++) {
+		GameObject[] policeCars = GameObject.FindGameObjectsWithTag ("policeai");
+		for (int i = 0; i < policeCars.Length; i++) {
 			
 				
-				Destroy (pol [i]);
+				Destroy (policeCars [i]);
 
 		}
-		GameObject[] pol2 = GameObject.FindGameObjectsWithTag ("police");
-		for (int i = 0; i < pol2.Length; i++) {
-			if (pol2 [i].GetComponent<policeshootscript> () != null) {
-				Destroy (pol2 [i]);
+		GameObject[] officers = GameObject.FindGameObjectsWithTag ("police");
+		for (int i = 0; i < officers.Length; i++) {
+			if (officers [i].GetComponent<policeshootscript> () != null) {
+				Destroy (officers [i]);
 			}
 		}
 
-		GameObject[] pued = GameObject.FindGameObjectsWithTag ("2");
-		for (int i = 0; i < pued.Length; i++) {
-			if (pued [i].GetComponent<Rotate_Round> () != null) {
-				Destroy (pued [i]);
+		GameObject[] enemies2 = GameObject.FindGameObjectsWithTag ("2");
+		for (int i = 0; i < enemies2.Length; i++) {
+			if (enemies2 [i].GetComponent<Rotate_Round> () != null) {
+				Destroy (enemies2 [i]);
 			}
 		}
 
-		GameObject[] pued2 = GameObject.FindGameObjectsWithTag ("5");
-		for (int i = 0; i < pued2.Length; i++) {
-			if (pued2 [i].GetComponent<Rotate_Round> () != null) {
-				Destroy (pued2 [i]);
+		GameObject[] enemies5 = GameObject.FindGameObjectsWithTag ("5");
+		for (int i = 0; i < enemies5.Length; i++) {
+			if (enemies5 [i].GetComponent<Rotate_Round> () != null) {
+				Destroy (enemies5 [i]);
 			}
 		}
 
