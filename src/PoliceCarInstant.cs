@@ -93,8 +93,8 @@ public class PoliceCarInstant : MonoBehaviour
             if (PlayerPrefs.GetFloat("crimeRate") > 0.15f && PlayerPrefs.GetFloat("crimeRate") <= 0.3f && policeCount != 1)
             {
 
-                Vector3 forward = detect.transform.TransformDirection(Vector3.down);
-                check = Physics.Raycast(detect.transform.position, forward, out rays, 15f);
+                Vector3 down = detect.transform.TransformDirection(Vector3.down);
+                check = Physics.Raycast(detect.transform.position, down, out rays, 15f);
                 policeCount = 1;
 
                 car1 = Instantiate(policeCar, pos1.transform.position, pos1.transform.rotation);
@@ -110,8 +110,8 @@ public class PoliceCarInstant : MonoBehaviour
             if (PlayerPrefs.GetFloat("crimeRate") > 0.3f && PlayerPrefs.GetFloat("crimeRate") <= 0.6f && policeCount != 2)
             {
 
-                Vector3 forward = detect.transform.TransformDirection(Vector3.down);
-                check = Physics.Raycast(detect.transform.position, forward, out rays, 15f);
+                Vector3 down = detect.transform.TransformDirection(Vector3.down);
+                check = Physics.Raycast(detect.transform.position, down, out rays, 15f);
                 policeCount = 2;
 
                 car1 = Instantiate(policeCar, pos1.transform.position, pos1.transform.rotation);
@@ -125,8 +125,8 @@ public class PoliceCarInstant : MonoBehaviour
             // The top band spawns two cars, and both are shifted by the same single raycast.
             if (PlayerPrefs.GetFloat("crimeRate") > 0.6f && PlayerPrefs.GetFloat("crimeRate") <= 1f && policeCount != 3)
             {
-                Vector3 forward = detect.transform.TransformDirection(Vector3.down);
-                check = Physics.Raycast(detect.transform.position, forward, out rays, 15f);
+                Vector3 down = detect.transform.TransformDirection(Vector3.down);
+                check = Physics.Raycast(detect.transform.position, down, out rays, 15f);
                 policeCount = 3;
                 car1 = Instantiate(policeCar, pos1.transform.position, pos1.transform.rotation);
                 car2 = Instantiate(policeCar, pos2.transform.position, pos2.transform.rotation);
