@@ -10,7 +10,7 @@ public class EnemyRun : MonoBehaviour {
     void Start()
     {
 
-        Player = GameObject.FindGameObjectWithTag("Player").gameObject.transform;
+        Player = GameObject.FindGameObjectWithTag("Player").transform;
 
         GetComponent<Animator>().Play("HumanoidWalk");
         transform.position += transform.forward * Time.deltaTime * run_Speed;
@@ -24,7 +24,7 @@ public class EnemyRun : MonoBehaviour {
     {
        // Within 5 units the enemy runs, and at 50 or more it walks. Between those it does not
        // move. It always moves along its own facing and never turns toward the player.
-       val= Vector3.Distance(transform.position, Player.transform.position);
+       val= Vector3.Distance(transform.position, Player.position);
         if (val<= 5f )
         {
             transform.position += transform.forward * Time.deltaTime * run_Speed;

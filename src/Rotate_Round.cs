@@ -20,7 +20,7 @@ public class Rotate_Round : MonoBehaviour {
 		// The object named "Animator" is used as the player's model, and its current state decides
 		// whether the player plays "react".
 		goat = GameObject.Find ("Animator");
-        Player = GameObject.FindGameObjectWithTag("Player").gameObject.transform;
+        Player = GameObject.FindGameObjectWithTag("Player").transform;
 
         GetComponent<Animator>().Play("HumanoidWalk");
             transform.position += transform.forward * Time.deltaTime * Attack_Speed;
@@ -40,10 +40,9 @@ public class Rotate_Round : MonoBehaviour {
             GetComponent<Animator>().Play("HumanoidWalk");
             transform.position += transform.forward * Time.deltaTime * Attack_Speed;
         }
-        else if (Vector3.Distance(transform.position, Player.transform.position) <=1.5f && !InGameUIScript.ingameuis.lifedead)
+        else if (Vector3.Distance(transform.position, Player.position) <=1.5f && !InGameUIScript.ingameuis.lifedead)
         {
-            transform.position = transform.position;
-            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(Player.transform.position - transform.position), Attack_Speed * Time.deltaTime);
+            transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(Player.position - transform.position), Attack_Speed * Time.deltaTime);
             gameObject.GetComponent<Animator>().Play("attack");
 
            
@@ -53,9 +52,9 @@ public class Rotate_Round : MonoBehaviour {
             if (!hey)
             {
                 hey = true;
-                if(Player.transform.GetComponent<PlayerBehaviour>().life>0)
+                if(Player.GetComponent<PlayerBehaviour>().life>0)
                 {
-                    Player.transform.GetComponent<PlayerBehaviour>().life--;
+                    Player.GetComponent<PlayerBehaviour>().life--;
                 }
                
                 Invoke("HeyCheck", 1.1f);

@@ -145,8 +145,6 @@ public class ropethrowscript : MonoBehaviour {
 
 	void Update()
 	{
-		gameObject.transform.Rotate (0, 0, 0);
-
 		// Kills adds 0.05 per kill, so this trips after roughly twenty kills. policeState is
 		// cleared here and set back by Police 0.1 s later. While the rate stays above 1, this
 		// repeats every frame.
