@@ -584,21 +584,19 @@ public class ropethrowscript : MonoBehaviour {
 
 					gb.GetComponent<LineRenderer> ().SetPosition (1, centerHit.transform.position);
 				
-					{	
-						Call_Fun ();
-						PlayerPrefs.SetInt ("GameCoins", PlayerPrefs.GetInt ("GameCoins") + 29);
-						centerHit.transform.Rotate (centerHit.transform.rotation.x + 0.2f, centerHit.transform.rotation.y + 0.2f, centerHit.transform.rotation.z + 0.2f);
+					Call_Fun ();
+					PlayerPrefs.SetInt ("GameCoins", PlayerPrefs.GetInt ("GameCoins") + 29);
+					centerHit.transform.Rotate (centerHit.transform.rotation.x + 0.2f, centerHit.transform.rotation.y + 0.2f, centerHit.transform.rotation.z + 0.2f);
 
 
 
-						// Throws if the object has no CarComponents. Every object tagged this way
-						// must carry one.
-						if (centerHit.transform.gameObject.GetComponent<CarComponents> ().driver != null) {
+					// Throws if the object has no CarComponents. Every object tagged this way
+					// must carry one.
+					if (centerHit.transform.gameObject.GetComponent<CarComponents> ().driver != null) {
 
-							centerHit.transform.gameObject.GetComponent<CarComponents> ().driver.transform.gameObject.SetActive (false);	
-						}
-
+						centerHit.transform.gameObject.GetComponent<CarComponents> ().driver.transform.gameObject.SetActive (false);	
 					}
+
 
 				} else {
 					centerHit.transform.position = new Vector3 (centerHit.transform.position.x, centerHit.transform.position.y + 0.26f, centerHit.transform.position.z);
@@ -623,19 +621,17 @@ public class ropethrowscript : MonoBehaviour {
 					
 					gb.GetComponent<LineRenderer> ().SetPosition (1, centerHit.transform.position);
 
-					{
-						Call_Fun ();
-						PlayerPrefs.SetInt ("GameCoins", PlayerPrefs.GetInt ("GameCoins") + 29);
-						centerHit.transform.Rotate (centerHit.transform.rotation.x + 0.2f, centerHit.transform.rotation.y + 0.2f, centerHit.transform.rotation.z + 0.2f);
+					Call_Fun ();
+					PlayerPrefs.SetInt ("GameCoins", PlayerPrefs.GetInt ("GameCoins") + 29);
+					centerHit.transform.Rotate (centerHit.transform.rotation.x + 0.2f, centerHit.transform.rotation.y + 0.2f, centerHit.transform.rotation.z + 0.2f);
 
 
 
-						if (centerHit.transform.gameObject.GetComponent<CarComponents> ().driver != null) {
+					if (centerHit.transform.gameObject.GetComponent<CarComponents> ().driver != null) {
 
-							centerHit.transform.gameObject.GetComponent<CarComponents> ().driver.transform.gameObject.SetActive (false);	
-						}
-
+						centerHit.transform.gameObject.GetComponent<CarComponents> ().driver.transform.gameObject.SetActive (false);	
 					}
+
 
 				} else {
 					centerHit.transform.position = new Vector3 (centerHit.transform.position.x, centerHit.transform.position.y + 0.26f, centerHit.transform.position.z);
